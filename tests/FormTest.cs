@@ -44,7 +44,7 @@ public abstract class FormTest : IDisposable
 	protected string[] Items()
 	{
 		Stopwatch stopwatch = Stopwatch.StartNew();
-		while (stopwatch.ElapsedMilliseconds < 200)
+		while (stopwatch.ElapsedMilliseconds < 300)
 		{
 			Application.DoEvents();
 		}
