@@ -483,9 +483,13 @@ namespace tweakereditor
 			}
 		}
 
+		// Leaves out a number box being typed in: reading its Value would commit the number typed so far.
 		private void Timer1_Tick(object sender, EventArgs e)
 		{
-			this.Button7_Click(sender, e);
+			if (!(this.ActiveControl is NumericUpDown))
+			{
+				this.Button7_Click(sender, e);
+			}
 		}
 
 		// Shows the track bar's value times the multiplier, which may be written with a decimal comma or point.

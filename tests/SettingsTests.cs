@@ -94,4 +94,20 @@ public class SettingsTests : FormTest
 		this.Select(2);
 		Assert.Equal("-5 10", this.Get<NumericUpDown>("NumericUpDown8").Value + " " + this.Get<NumericUpDown>("NumericUpDown7").Value);
 	}
+
+	// Typed into the box as a person types, with Timer1 ticking between the keys.
+	[Fact]
+	public void NumberBoxKeepsWhatIsTypedWhileTimer1Ticks()
+	{
+		this.Get<RadioButton>("RadioButton7").Checked = true;
+		NumericUpDown minimum = this.Get<NumericUpDown>("NumericUpDown8");
+		minimum.Focus();
+		TextBox typed = minimum.Controls.OfType<TextBox>().Single();
+		typed.Text = "3";
+		this.Items();
+		typed.Text = "30";
+		this.Click("Button2");
+		this.Select(0);
+		Assert.Equal(30, minimum.Value);
+	}
 }
