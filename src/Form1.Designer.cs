@@ -491,6 +491,7 @@ namespace tweakereditor
 			NumericUpDown numericUpDown = this.NumericUpDown1;
 			point = new Point(10, 19);
 			numericUpDown.Location = point;
+			this.NumericUpDown1.Maximum = new decimal(new int[] { 9999999, 0, 0, 0 });
 			this.NumericUpDown1.Name = "NumericUpDown1";
 			NumericUpDown numericUpDown1 = this.NumericUpDown1;
 			size = new Size(169, 20);
@@ -2023,6 +2024,7 @@ namespace tweakereditor
 			NumericUpDown numericUpDown33 = this.NumericUpDown6;
 			point = new Point(10, 19);
 			numericUpDown33.Location = point;
+			this.NumericUpDown6.Maximum = new decimal(new int[] { 9999999, 0, 0, 0 });
 			this.NumericUpDown6.Name = "NumericUpDown6";
 			NumericUpDown numericUpDown34 = this.NumericUpDown6;
 			size = new Size(169, 20);

@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -104,5 +106,15 @@ public class ListTests : FormTest
 		this.Get<NumericUpDown>("NumericUpDown6").Value = 1;
 		this.Click("Button18");
 		Assert.Equal(new[] { "Cvar1 <c>", "Cvar2 <d>" }, this.Items());
+		string file = Path.GetTempFileName();
+		File.WriteAllLines(file, Enumerable.Repeat("", 100).Concat(new[] { "\tlast" }));
+		this.Editor.LoadFile(file);
+		File.Delete(file);
+		this.Get<NumericUpDown>("NumericUpDown1").Value = 101;
+		this.Click("Button4");
+		Assert.Equal("Cvar: 101  last", this.Shown());
+		this.Get<NumericUpDown>("NumericUpDown6").Value = 101;
+		this.Click("Button18");
+		Assert.Equal("Cvar100 <>", this.Items().Last());
 	}
 }
