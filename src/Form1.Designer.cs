@@ -1803,9 +1803,7 @@ namespace tweakereditor
 			this.Button3.TextAlign = ContentAlignment.BottomCenter;
 			this.Button3.UseVisualStyleBackColor = true;
 			this.ListBox1.FormattingEnabled = true;
-			ListBox.ObjectCollection items = this.ListBox1.Items;
-			object[] objArray = new object[] { "Cvar1 <>" };
-			items.AddRange(objArray);
+			this.ListBox1.Items.AddRange(new object[] { "Cvar1 <>" });
 			ListBox listBox = this.ListBox1;
 			point = new Point(586, 16);
 			listBox.Location = point;
